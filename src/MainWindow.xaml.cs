@@ -1,0 +1,107 @@
+using System;
+using System.Runtime.InteropServices;
+using System.Windows;
+using System.Windows.Input;
+using System.Diagnostics;
+using System.Security;
+using Microsoft.Win32;
+using System.Windows.Controls;
+
+namespace adHoc_8
+{
+    /// <summary>
+    /// Interaction logic for MainWindow.xaml
+    /// </summary>
+    public partial class MainWindow : Window
+    {
+        public MainWindow()
+        {
+            //Initiales the Ui Components
+            InitializeComponent();
+        }
+
+        private void Create_Click(object sender, RoutedEventArgs e)
+        {
+            //Retrives the password and puts it in a string
+            string buffer = PasswordBox.Password;
+
+            //Creates a new Sting and adds the password as a char to it
+            //This is done as SecureString doesnt accept and normal string
+            SecureString secstr = new SecureString();
+            char[] arr = buffer.ToCharArray();
+            foreach (char c in arr)
+            {
+                secstr.AppendChar(c);
+            }
+
+            // The SecureString takes no more characters after this and is only read from here on.
+            secstr.MakeReadOnly();
+
+            IntPtr ptr = Marshal.SecureStringToBSTR(secstr);
+            string bstr = Marshal.PtrToStringBSTR(ptr);
+            // This zeroes and frees the unmanaged BSTR copy; the managed string bstr still holds
+            // the key.
+            Marshal.ZeroFreeBSTR(ptr);
+
+            //Checks for empty/invalid SSID and Pswd and displays messages
+            if (SSID.Text =="" || bstr == "" || SSID.Text.Contains("\"") || bstr.Contains("\""))
+            {
+                Remark.Text = "Please enter a valid SSID and Key";
+            }
+            else
+            {
+                // Only exceptions from launching the processes land in the catch; netsh errors do
+                // not throw here.
+                try
+                {
+                    //All the commands needed for setting mode,set ssid and key and finally starting the connection
+                    //Using Process Start to run these commands; ssid and key go to netsh directly as quoted arguments.
+                    string setup = "wlan set hostednetwork mode=allow ssid=\"" + SSID.Text + "\" key=\"" + bstr + "\"";
+                    // Process.Start can return null instead of a process, so the wait is guarded.
+                    Process setupProcess = System.Diagnostics.Process.Start("netsh", setup);
+                    if (setupProcess != null)
+                    {
+                        // Wait for the setup to finish so the start command never runs before the
+                        // mode, SSID and key are set.
+                        setupProcess.WaitForExit();
+                    }
+
+                    string start = "netsh wlan start hostednetwork";
+                    // This is not awaited; the success text only means the command was launched,
+                    // not that netsh reported success.
+                    System.Diagnostics.Process.Start("cmd", "/c " + start);
+
+                    Remark.Text = "Succesfully created ad-Hoc Connection.";
+                }
+                catch
+                {
+                    Remark.Text = "Cannot Create ad-Hoc Connection.";
+                }
+            }
+            
+        }
+
+        private void Stop_Click(object sender, RoutedEventArgs e)
+        {
+            //Function that simply stops the connection
+            try
+            {
+                string stop = "netsh wlan stop hostednetwork";
+                System.Diagnostics.Process.Start("cmd", "/c " + stop);
+                // As with start, this text reflects a launched command, not netsh's own outcome.
+                Remark.Text = "Succesfully terminated ad-Hoc Connection.";
+            }
+            catch
+            {
+                Remark.Text = "Cannot terminate ad-Hoc Connection.";
+            }
+        }
+
+        private void Help_Click(object sender, RoutedEventArgs e)
+        {
+            //Message box displaying details about the application
+            System.Windows.MessageBox.Show("adHoc 8 Version 0.1.2013.0419 alpha\nCreated By: Jane Doe\nFor Comments and Queries: contact@author.example\nTwitter: twitter.com/example_author");
+        }
+
+        }
+}
