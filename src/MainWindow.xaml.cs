@@ -51,7 +51,7 @@ namespace adHoc_8
             else
             {
                 // Only exceptions from launching the processes land in the catch; netsh errors do
-                // not throw here.
+                // not throw here, they are read from the exit codes below.
                 try
                 {
                     //All the commands needed for setting mode,set ssid and key and finally starting the connection
@@ -64,12 +64,30 @@ namespace adHoc_8
                         // Wait for the setup to finish so the start command never runs before the
                         // mode, SSID and key are set.
                         setupProcess.WaitForExit();
+                        int setupExitCode = setupProcess.ExitCode;
+                        setupProcess.Dispose();
+                        // netsh fails, for example, without administrator rights; then nothing is started.
+                        if (setupExitCode != 0)
+                        {
+                            Remark.Text = "Cannot Create ad-Hoc Connection.";
+                            return;
+                        }
                     }
 
                     string start = "netsh wlan start hostednetwork";
-                    // This is not awaited; the success text only means the command was launched,
-                    // not that netsh reported success.
-                    System.Diagnostics.Process.Start("cmd", "/c " + start);
+                    // This is awaited too, so the success text means netsh reported success.
+                    Process startProcess = System.Diagnostics.Process.Start("cmd", "/c " + start);
+                    if (startProcess != null)
+                    {
+                        startProcess.WaitForExit();
+                        int startExitCode = startProcess.ExitCode;
+                        startProcess.Dispose();
+                        if (startExitCode != 0)
+                        {
+                            Remark.Text = "Cannot Create ad-Hoc Connection.";
+                            return;
+                        }
+                    }
 
                     Remark.Text = "Succesfully created ad-Hoc Connection.";
                 }
@@ -87,8 +105,19 @@ namespace adHoc_8
             try
             {
                 string stop = "netsh wlan stop hostednetwork";
-                System.Diagnostics.Process.Start("cmd", "/c " + stop);
-                // As with start, this text reflects a launched command, not netsh's own outcome.
+                Process stopProcess = System.Diagnostics.Process.Start("cmd", "/c " + stop);
+                // As with start, netsh is awaited so this text reflects its own outcome.
+                if (stopProcess != null)
+                {
+                    stopProcess.WaitForExit();
+                    int stopExitCode = stopProcess.ExitCode;
+                    stopProcess.Dispose();
+                    if (stopExitCode != 0)
+                    {
+                        Remark.Text = "Cannot terminate ad-Hoc Connection.";
+                        return;
+                    }
+                }
                 Remark.Text = "Succesfully terminated ad-Hoc Connection.";
             }
             catch
