@@ -58,7 +58,7 @@ namespace adHoc_8
                     //Using Process Start to run these commands; ssid and key go to netsh directly as quoted arguments.
                     string setup = "wlan set hostednetwork mode=allow ssid=\"" + SSID.Text + "\" key=\"" + bstr + "\"";
                     // Process.Start can return null instead of a process, so the wait is guarded.
-                    Process setupProcess = System.Diagnostics.Process.Start("netsh", setup);
+                    Process setupProcess = Process.Start("netsh", setup);
                     if (setupProcess != null)
                     {
                         // Wait for the setup to finish so the start command never runs before the
@@ -76,7 +76,7 @@ namespace adHoc_8
 
                     string start = "netsh wlan start hostednetwork";
                     // This is awaited too, so the success text means netsh reported success.
-                    Process startProcess = System.Diagnostics.Process.Start("cmd", "/c " + start);
+                    Process startProcess = Process.Start("cmd", "/c " + start);
                     if (startProcess != null)
                     {
                         startProcess.WaitForExit();
@@ -105,7 +105,7 @@ namespace adHoc_8
             try
             {
                 string stop = "netsh wlan stop hostednetwork";
-                Process stopProcess = System.Diagnostics.Process.Start("cmd", "/c " + stop);
+                Process stopProcess = Process.Start("cmd", "/c " + stop);
                 // As with start, netsh is awaited so this text reflects its own outcome.
                 if (stopProcess != null)
                 {
