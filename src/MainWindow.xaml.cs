@@ -28,8 +28,7 @@ namespace adHoc_8
             //Creates a new Sting and adds the password as a char to it
             //This is done as SecureString doesnt accept and normal string
             SecureString secstr = new SecureString();
-            char[] arr = buffer.ToCharArray();
-            foreach (char c in arr)
+            foreach (char c in buffer)
             {
                 secstr.AppendChar(c);
             }
